@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace belmevel
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            // The application starts with MainForm, not with this invoice form.
+            Application.Run(new MainForm());
+        }
+    }
+}
