@@ -28,7 +28,7 @@ namespace belmevel
 		private System.Windows.Forms.Label kuupäevLabel;
 		private System.Windows.Forms.TextBox kuupäevTextBox;
 		private System.Windows.Forms.Panel panel1;
-		private static string dbPath = @"C:\belmevel\test";
+		private static string dbPath { get { return DorvalixConf.ABAsukoht; } }
 
 		public Arved()
 		{
@@ -69,7 +69,7 @@ namespace belmevel
 			if(dr == DialogResult.OK)
 			{
 				MessageBox.Show("OK");
-				DataTable  isikud = arvesisetsus.IsikTabel;
+				DataTable  isikud = arvesisetsus.IsikTabel.DT;
 			}
 			else
 			{
@@ -112,7 +112,7 @@ namespace belmevel
 			arveSaajaTextBox.Text = arvepID[0].ToString();
 			try
 			{
-				CyvoVo andmed = new CyvoVo(@"c:\belmevel\test", "ISIK", isiku_kood);
+				CyvoVo andmed = new CyvoVo(dbPath, "ISIK", isiku_kood);
 				arvepID = andmed.DT.Rows[0];
 				andmed = null;
 			}

@@ -78,7 +78,7 @@ namespace belmevel
             //Lae isikud
             try
             {
-                isik = new CyvoVo("c:\\belmevel\\test", "ISIK");
+                isik = new CyvoVo(DorvalixConf.ABAsukoht, "ISIK");
             }
             catch (Exception ex)
             {
@@ -98,7 +98,7 @@ namespace belmevel
             //lae arvepäised
             try
             {
-                arvep = new CyvoVo("c:\\belmevel\\test", "ARVEP");
+                arvep = new CyvoVo(DorvalixConf.ABAsukoht, "ARVEP");
             }
             catch (Exception ex)
             {
@@ -112,7 +112,7 @@ namespace belmevel
                 //Lae arvesisud
                 try
                 {
-                    arves = new CyvoVo("c:\\belmevel\\test", "arves");
+                    arves = new CyvoVo(DorvalixConf.ABAsukoht, "arves");
                 }
                 catch (Exception ex)
                 {
@@ -134,7 +134,7 @@ namespace belmevel
                     sqlUpdateString += "'";
 
                     //Lae arvesisu
-                    arves = new CyvoVo("c:\\belmevel\\test", "ARVES", sqlUpdateString);
+                    arves = new CyvoVo(DorvalixConf.ABAsukoht, "ARVES", sqlUpdateString);
                 }
                 catch (Exception ex)
                 {
