@@ -45,8 +45,8 @@ namespace belmevel
             button2.Enabled = false;
             kanded = new CyvoVo(DorvalixConf.ABAsukoht, "KANNE", "DOKLIIK='ARVE' AND AASTA > 2005");
 
-            isik = new CyvoVo("C:\\BELMEVEL\\TEST", "ISIK");
-            konto = new CyvoVo("C:\\BELMEVEL\\TEST", "KONTO");
+            isik = new CyvoVo(DorvalixConf.ABAsukoht, "ISIK");
+            konto = new CyvoVo(DorvalixConf.ABAsukoht, "KONTO");
 
             DataRow edel;
             String doknr;
@@ -229,11 +229,11 @@ namespace belmevel
             {
                 sisu += tykid[0];
                 DataRow DR_kanderida1 = DR_arvesisu[i * 2];
-                DataRow DR_kontorida = konto.Rida("kontonr", Convert.ToInt32(DR_arvesisu[i][kanded.Positsioon("kkonto")]));
+                DataRow DR_kontorida = konto.Rida("kontonr", Convert.ToInt32(DR_kanderida1[kanded.Positsioon("kkonto")]));
 
                     bool lisark=false;
                     kirjeldus = DR_kanderida1[kanded.Positsioon("markus")].ToString();
-                    kirjeldus2 = DR_kontorida[kanded.Positsioon("markus2")].ToString();
+                    kirjeldus2 = DR_kanderida1[kanded.Positsioon("markus2")].ToString();
                 string kirjeldusRida1 = "";
                     if (kirjeldus.Length < 25)
                     {
@@ -427,7 +427,7 @@ namespace belmevel
         }
 
         /// <summary>
-        /// Returns [0], the text after the first algus marker, and [1], the input with the whole
+        /// Returns [0], the text between the algus and lõpp markers, and [1], the input with the whole
         /// marked span replaced by asendus. Throws if either marker is absent.
         /// </summary>
         private string[] sisu_poolitus(string sisend, string algus, string lõpp, string asendus)
@@ -441,7 +441,7 @@ namespace belmevel
                 throw new System.Exception("Ei leitud vastavaid märke!");
             }
             tykid[0] = sisend.Substring(start + algus.Length);
-            tykid[0] = tykid[0].Substring(0, finish - lõpp.Length - start + 1);
+            tykid[0] = tykid[0].Substring(0, finish - start - algus.Length);
             tykid[1] = sisend.Substring(0, start);
             tykid[1] += asendus + sisend.Substring(finish + lõpp.Length);
             return (tykid);
