@@ -20,10 +20,10 @@ namespace belmevel.Tests
     /// </summary>
     internal static class Gui
     {
-        /// <summary>A fresh copy of the shipped data folder, made the data folder and the current folder.</summary>
+        /// <summary>A fresh copy of the shipped data folder (under the test output), made the data folder and the current folder.</summary>
         internal static string Data()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "belmevel-" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "runs", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
             {
