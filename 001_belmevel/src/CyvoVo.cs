@@ -175,9 +175,10 @@ namespace belmevel
             List<Type> reaTüübid = new List<Type>();
 
             DataRow dr = _ds.Tables[0].Rows[0];
-            foreach (object o in dr.ItemArray) 
+            DataRowVersion versioon = dr.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Default;
+            foreach (DataColumn o in _ds.Tables[0].Columns) 
             {
-                reaTüübid.Add(o.GetType());
+                reaTüübid.Add(dr[o, versioon].GetType());
             }
 
 

@@ -64,16 +64,16 @@ namespace belmevel.Tests
                 Assert.True(sisestus.arvenrTextBox.ReadOnly);
                 DataTable lines = sisestus.ArvesTabel.DT;
                 Assert.Equal(2, lines.Rows.Count);
-                lines.Rows[0]["KOGUS"] = 5.0;
-                lines.Rows[1].Delete();
+                lines.Rows[0].Delete();
+                lines.Rows[1]["HIND"] = 22.5;
                 lines.Rows.Add(5.0, "A1", "Kapp", 1.0, 99.0);
                 Gui.Click(sisestus, "okButton");
             });
             Assert.Equal("A1", number.TrimEnd());
             Assert.Equal("OK", messages.Last());
             DataTable arves = new CyvoVo(folder, "ARVES").DT;
-            Assert.Equal(new[] { 1.0, 3.0, 4.0, 5.0 }, arves.Rows.Cast<DataRow>().Select(r => (double)r["ID"]));
-            Assert.Equal(5.0, arves.Rows[0]["KOGUS"]);
+            Assert.Equal(new[] { 2.0, 3.0, 4.0, 5.0 }, arves.Rows.Cast<DataRow>().Select(r => (double)r["ID"]));
+            Assert.Equal(22.5, arves.Rows[0]["HIND"]);
             Assert.Equal("Kapp", arves.Rows[3]["NIMETUS"].ToString().TrimEnd());
         }
 
