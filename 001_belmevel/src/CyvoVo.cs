@@ -175,10 +175,9 @@ namespace belmevel
             List<Type> reaTüübid = new List<Type>();
 
             DataRow dr = _ds.Tables[0].Rows[0];
-            DataRowVersion versioon = dr.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Default;
             foreach (DataColumn o in _ds.Tables[0].Columns) 
             {
-                reaTüübid.Add(dr[o, versioon].GetType());
+                reaTüübid.Add(o.DataType);
             }
 
 
@@ -199,7 +198,15 @@ namespace belmevel
                         OleDbCommandBuilder oleDbCB = new OleDbCommandBuilder(_da);
                         _da.InsertCommand = oleDbCB.GetInsertCommand();
 
-                        _da.Update(dsAdd);
+                        try
+                        {
+                            _da.Update(dsAdd);
+                        }
+                        catch
+                        {
+                            _connection.Close();
+                            throw;
+                        }
 
 
                     }
@@ -360,8 +367,8 @@ namespace belmevel
         public DataRow Rida(string Column, string Value)
         {
             if (skeem == null) { GetSchema(); }
-            int tulp = 0;
-            int rida = 0;
+            int tulp = -1;
+            int rida = -1;
             for (int i = 0; i < skeem.Count; i++)
             {
                 if (skeem[i].nimi.ToUpper() == Column.ToUpper())
@@ -371,7 +378,7 @@ namespace belmevel
                 }
             }
 
-            for (int i = 0; i < _dt.Rows.Count; i++)
+            for (int i = 0; tulp >= 0 && i < _dt.Rows.Count; i++)
             {
                 DataRow dr = _dt.Rows[i];
                 if (Convert.ToString(dr.ItemArray[tulp]) == Value)
@@ -381,14 +388,14 @@ namespace belmevel
                 }
             }
 
-            return _dt.Rows[rida];
+            return rida < 0 ? null : _dt.Rows[rida];
         }
 
         public DataRow Rida(string Column, int Value)
         {
             if (skeem == null) { GetSchema(); }
-            int tulp = 0;
-            int rida = 0;
+            int tulp = -1;
+            int rida = -1;
             for (int i = 0; i < skeem.Count; i++)
             {
                 if (skeem[i].nimi.ToUpper() == Column.ToUpper())
@@ -398,7 +405,7 @@ namespace belmevel
                 }
             }
 
-            for (int i = 0; i < _dt.Rows.Count; i++)
+            for (int i = 0; tulp >= 0 && i < _dt.Rows.Count; i++)
             {
                 DataRow dr = _dt.Rows[i];
                 if (Convert.ToInt32(dr.ItemArray[tulp]) == Value)
@@ -408,7 +415,7 @@ namespace belmevel
                 }
             }
 
-            return _dt.Rows[rida];
+            return rida < 0 ? null : _dt.Rows[rida];
         }
 
         public void GetSchema() 

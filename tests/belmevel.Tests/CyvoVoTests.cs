@@ -33,6 +33,28 @@ namespace belmevel.Tests
         }
 
         [Fact]
+        public void UpdateWritesAColumnThatIsBlankInTheFirstRow()
+        {
+            string folder = Gui.Data();
+            CyvoVo arves = new CyvoVo(folder, "ARVES", "ARVENR='A1'");
+            arves.DT.Rows[0]["HIND"] = DBNull.Value;
+            arves.DT.Rows[1]["HIND"] = 30.0;
+            Assert.Empty(Gui.Run(() => arves.Update()));
+            DataTable uus = new CyvoVo(folder, "ARVES").DT;
+            Assert.Equal(DBNull.Value, uus.Rows[0]["HIND"]);
+            Assert.Equal(30.0, uus.Rows[1]["HIND"]);
+        }
+
+        [Fact]
+        public void RidaFindsNoRowForAValueOrColumnThatIsNotThere()
+        {
+            CyvoVo isik = new CyvoVo(Gui.Data(), "ISIK");
+            Assert.Null(isik.Rida("KOOD", 9999));
+            Assert.Null(isik.Rida("KOOD", "9999"));
+            Assert.Null(isik.Rida("PUUDU", "1255"));
+        }
+
+        [Fact]
         public void ATableThatIsNotThereThrows()
         {
             string folder = Gui.Data();
