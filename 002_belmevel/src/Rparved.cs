@@ -87,6 +87,7 @@ namespace belmevel
                 MessageBox.Show(ex.Message, this.Text);
             }
             if (pos > arveid) { pos = arveid; }
+            if (pos < 0) { pos = 0; }
             uuenda(pos);
         }
 
@@ -185,13 +186,13 @@ namespace belmevel
 
 
             // The markus text is read as fixed-width fields. Characters 0–24 are the description,
-            // 25–28 the unit, and 29–38 and 39–48 the two cover-letter values. The substrings here
-            // need at least 49 characters.
+            // 25–28 the unit, and 29–38 and 39–48 the two cover-letter values. A shorter text is
+            // padded with blanks to 49 characters.
             if (kirjeldus.Length > 25)
             {
 
-                saateleht = kirjeldus.Substring(29, 10);
-                saatelopp = kirjeldus.Substring(39, 10);
+                saateleht = kirjeldus.PadRight(49).Substring(29, 10);
+                saatelopp = kirjeldus.PadRight(49).Substring(39, 10);
                 // When both cover fields are blank, the whole cover-letter section is cut out of
                 // the template.
                 if (saatelopp == "          " && saateleht == "          ")
@@ -280,7 +281,7 @@ namespace belmevel
                     }
                     else
                     {
-                        strmyhik = kirjeldus.Substring(25, 4);
+                        strmyhik = kirjeldus.PadRight(29).Substring(25, 4);
                     }
                     if (strmyhik=="    ")
                     {
@@ -391,8 +392,8 @@ namespace belmevel
             String dkonto = DR_kanded[kanded.Positsioon("DKONTO")].ToString();
             DR_dkonto = konto.Rida("KONTONR", dkonto);
             int isikInt;
-            // Account "98" has no person attached, so the name shows a placeholder and DR_isik is
-            // not reloaded.
+            // Account "98" has no person attached, so the name shows a placeholder and the person's
+            // details are blank.
             if (dkonto == "98")
             {
                 isikInt = 0;
@@ -410,6 +411,7 @@ namespace belmevel
             else
             {
                 isikuNimi = "NOT SUPPORTED";
+                DR_isik = isik.DT.NewRow();
             }
 
             arveNrTB.Text = DR_kanded.ItemArray[kanded.Positsioon("DOKNR")].ToString();

@@ -51,6 +51,7 @@ namespace belmevel
 			catch(Exception a)
 			{
 				MessageBox.Show((a.ToString() + " while connecting to data."), this.Text);
+				return;
 			}
 			arvedListBox.DataSource = arvep.DT;
 			// Column 1 is displayed, and muudaButton and prindiButton also read it as the invoice
@@ -100,7 +101,8 @@ namespace belmevel
 		private void arvedListBox_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// This relies on the list showing DT rows in table order. A SelectedIndex of -1, when
-			// nothing is selected, is out of range.
+			// nothing is selected, shows nothing.
+			if (arvedListBox.SelectedIndex < 0) { return; }
 			DataRow arvepID = arvep.DT.Rows[arvedListBox.SelectedIndex];
 			// Column 3 of the invoice row holds the recipient code used in the ISIK lookup.
 			string isiku_kood = "KOOD=";
@@ -125,6 +127,7 @@ namespace belmevel
 
 		private void prindiButton_Click(object sender, System.EventArgs e)
 		{
+			if (arvedListBox.SelectedIndex < 0) { return; }
 			string SQL_Tekst="SELECT * FROM ARVES WHERE ARVENR='";
 			DataRow arvenr_analoog = arvep.DT.Rows[arvedListBox.SelectedIndex];
 			// Doubling single quotes keeps the value inside the quoted literal, so A'B becomes
@@ -135,6 +138,7 @@ namespace belmevel
 
 		private void muudaButton_Click(object sender, System.EventArgs e)
 		{
+			if (arvedListBox.SelectedIndex < 0) { return; }
 			ArveteSisestus arvesisestus = new ArveteSisestus();
 			DataRow arvepID = arvep.DT.Rows[arvedListBox.SelectedIndex];
 			arvesisestus.ArvepID = arvepID[1].ToString();
@@ -152,6 +156,7 @@ namespace belmevel
 			{
 				MessageBox.Show("Cacnel");
 			}
+			arvesisestus.Dispose();
 			arvesisestus = null;
 		}
 

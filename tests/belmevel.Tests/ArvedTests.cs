@@ -1,4 +1,5 @@
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using belmevel;
@@ -35,6 +36,21 @@ namespace belmevel.Tests
             Assert.Empty(messages);
         }
     
+        [Fact]
+        public void WithoutItsTableTheListShowsTheErrorAndItsButtonsWaitForAPick()
+        {
+            File.Delete(Path.Combine(Gui.Data(), "ARVEP.dbf"));
+            var messages = Gui.Run(() =>
+            {
+                Arved arved = new Arved();
+                arved.Show();
+                Gui.Pump();
+                Gui.Click(arved, "muudaButton");
+                Gui.Click(arved, "prindiButton");
+            });
+            Assert.EndsWith(" while connecting to data.", Assert.Single(messages));
+        }
+
         [Fact]
         public void NewInvoiceDialogShowsPersonsLinesAndTheInsertCommand()
         {

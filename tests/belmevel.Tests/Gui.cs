@@ -60,8 +60,12 @@ namespace belmevel.Tests
                     }
                 };
                 timer.Start();
+                // A window's exception that Windows Forms catches fails the test too.
+                ThreadExceptionEventHandler caught = (sender, e) => error = error ?? e.Exception;
+                Application.ThreadException += caught;
                 try { body(); }
                 catch (Exception e) { error = e; }
+                Application.ThreadException -= caught;
                 timer.Dispose();
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) { form.Dispose(); }
             });

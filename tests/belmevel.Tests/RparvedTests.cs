@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using belmevel;
 using Xunit;
@@ -71,6 +73,60 @@ namespace belmevel.Tests
             Assert.Contains("\">81.00</td>", page);
             Assert.Contains("<b>531.00</b>", page);
             Assert.Contains("VIISSADA KOLMKÜMMEND ÜKS KROONI 00 SENTI", page);
+        }
+
+        /// <summary>Writes KANNE.dbf with MARKUS 27 characters wide. Each row gives DOKNR, DKONTO, KKONTO,
+        /// MARKUS, KOGUS and SUMMA of an ARVE of 1.1.2009.</summary>
+        private static void Kanne(string folder, params string[][] rows)
+        {
+            string[] names = { "DOKNR", "DOKLIIK", "AASTA", "KUUP", "DKONTO", "KKONTO", "MARKUS", "MARKUS2", "KOGUS", "SUMMA" };
+            int[] widths = { 10, 6, 4, 8, 6, 6, 27, 30, 10, 12 };
+            using (BinaryWriter dbf = new BinaryWriter(File.Create(Path.Combine(folder, "KANNE.dbf"))))
+            {
+                dbf.Write(new byte[] { 3, 109, 1, 1 });
+                dbf.Write(rows.Length);
+                dbf.Write((short)(33 + 32 * names.Length));
+                dbf.Write((short)(1 + widths.Sum()));
+                dbf.Write(new byte[20]);
+                for (int i = 0; i < names.Length; i++)
+                {
+                    dbf.Write(Encoding.ASCII.GetBytes(names[i].PadRight(11, '\0') + "CCNDNNCCNN"[i]));
+                    dbf.Write(new byte[4]);
+                    dbf.Write((byte)widths[i]);
+                    dbf.Write(new byte[15]);
+                }
+                dbf.Write((byte)13);
+                foreach (string[] row in rows)
+                {
+                    string[] values = { row[0], "ARVE", "2009", "20090101", row[1], row[2], row[3], "", row[4], row[5] };
+                    dbf.Write((byte)' ');
+                    for (int i = 0; i < names.Length; i++) { dbf.Write(Encoding.ASCII.GetBytes(values[i].PadRight(widths[i]))); }
+                }
+                dbf.Write((byte)26);
+            }
+        }
+
+        [Fact]
+        public void ShortDescriptionsAndAnInvoiceWithoutAPersonMakeTheirPages()
+        {
+            string folder = Gui.Data();
+            Kanne(folder, new[] { "101", "1211", "3110", "Laud                     tk", "2", "300" }, new[] { "101", "1211", "2410", "Km", "2", "54" },
+                new[] { "103", "98", "3110", "Tool", "1", "100" }, new[] { "103", "98", "2410", "Km", "1", "18" });
+            string[] pages = new string[2];
+            Gui.Run(() =>
+            {
+                Rparved rparved = Open();
+                Gui.Click(rparved, "button1");
+                pages[0] = File.ReadAllText(Path.Combine(folder, "out_old.html"));
+                Gui.Click(rparved, "järgmineButton");
+                Gui.Click(rparved, "button1");
+                pages[1] = File.ReadAllText(Path.Combine(folder, "out_old.html"));
+            });
+            Assert.Contains("<td>tk  <br></td>", pages[0]);
+            Assert.DoesNotContain("Saateleht nr", pages[0]);
+            Assert.Contains("Tartu mnt 5", pages[0]);
+            Assert.Contains("NOT SUPPORTED", pages[1]);
+            Assert.DoesNotContain("Tartu mnt 5", pages[1]);
         }
 
         [Fact]
