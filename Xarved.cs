@@ -178,23 +178,23 @@ namespace belmevel
 		private bool Loo_Arve()
 		{
 			/// Arve mall ja selle täidetud sisu.
-			string Arve_ande = "";
+			string arve_tekst = "";
 			/// Malli poolitamise tulemus: [0] väljalõigatud osa, [1] ülejäänud tekst.
-			string[] kasutajalt_dubleeriv_string;
+			string[] tykid;
 			/// Arve ridade kogutud sisu.
-			string jaoks_mungale             = "";
+			string sisu = "";
 			/// Ajutised väärtused.
-			string ost = "", pra = "", pre = "", jaatis = "", jaanuar = "", kevad = "", suvi = "", sygis = "";
+			string summa_sonadega = "", saatel1 = "", saatel2 = "", asumkmta = "", kmtext = "", kmvaba = "", km18prga = "", km05prga = "";
 			/// Ostja rida ja arve rida.
-			DataRow m_nrreaga_analoog, sisu_rida;
+			DataRow ostja_rida, sisu_rida;
 			/// Maksetähtaeg.
 			DateTime mta_tahtaeg;
 			/// Arve ridade arv.
-			int hereva1 = 0;
+			int ridade_arv = 0;
 			#region Ridade loendur.
 			int ridade_ule = 0;
 			/// Malli faili lugeja.
-			System.IO.StreamReader OOB_Code = null;
+			System.IO.StreamReader malli_lugeja = null;
 			#endregion
 			#region Malli sisselugemine.
 			try
@@ -202,9 +202,9 @@ namespace belmevel
 				// The path is relative to the current directory, while out.html is written under
 				// Application.StartupPath. Encoding.Default is the system ANSI code page, so the
 				// template must be saved in it for the letter replacements below to match.
-				OOB_Code = new StreamReader("arve.html", System.Text.Encoding.Default);
-				Arve_ande = OOB_Code.ReadToEnd();
-				OOB_Code.Close();
+				malli_lugeja = new StreamReader("arve.html", System.Text.Encoding.Default);
+				arve_tekst = malli_lugeja.ReadToEnd();
+				malli_lugeja.Close();
 			}
 			catch(Exception e)
 			{
@@ -213,67 +213,67 @@ namespace belmevel
 			}
 			#endregion
 			#region HTMLi encode
-			Arve_ande = Arve_ande.Replace(@"ö", "&ouml;");
-			Arve_ande = Arve_ande.Replace(@"Ö", "&Ouml;");
-			Arve_ande = Arve_ande.Replace(@"ä", "&auml;");
-			Arve_ande = Arve_ande.Replace(@"Ä", "&Auml;");
-			Arve_ande = Arve_ande.Replace(@"ü", "&uuml;");
-			Arve_ande = Arve_ande.Replace(@"Ü", "&Uuml;");
-			Arve_ande = Arve_ande.Replace(@"õ", "&otilde;");
-			Arve_ande = Arve_ande.Replace(@"Õ", "&Otilde;");
+			arve_tekst = arve_tekst.Replace(@"ö", "&ouml;");
+			arve_tekst = arve_tekst.Replace(@"Ö", "&Ouml;");
+			arve_tekst = arve_tekst.Replace(@"ä", "&auml;");
+			arve_tekst = arve_tekst.Replace(@"Ä", "&Auml;");
+			arve_tekst = arve_tekst.Replace(@"ü", "&uuml;");
+			arve_tekst = arve_tekst.Replace(@"Ü", "&Uuml;");
+			arve_tekst = arve_tekst.Replace(@"õ", "&otilde;");
+			arve_tekst = arve_tekst.Replace(@"Õ", "&Otilde;");
 			#endregion
 			try
 			{
 				// Only the first row is used. An empty table throws here and the catch returns
 				// false, so no out.html is written.
-				m_nrreaga_analoog = xostja.DT.Rows[0];
-				Arve_ande = asenda(Arve_ande, "ARVENR", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda(Arve_ande, "KUUPAEV", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda(Arve_ande, "S_NIMI", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda(Arve_ande, "S_1AADRESS", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda(Arve_ande, "S_2AADRESS", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda(Arve_ande, "S_VIITENR", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda(Arve_ande, "S_REGNR", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda(Arve_ande, "S_KMKR", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda(Arve_ande, "T_NIMI", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda(Arve_ande, "T_1AADRESS", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda(Arve_ande, "T_2AADRESS", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda(Arve_ande, "T_REGNR", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda(Arve_ande, "T_KMKR", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda_tyhi(Arve_ande, "S_PNIMI", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda_tyhi(Arve_ande, "S_AARVE", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda_tyhi(Arve_ande, "S_PKOOD", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda_tyhi(Arve_ande, "S_KARVE", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda_tyhi(Arve_ande, "T_PANK1", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda_tyhi(Arve_ande, "T_PANK2", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda_tyhi(Arve_ande, "T_PANK3", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda_tyhi(Arve_ande, "T_PANK4", m_nrreaga_analoog, xostja);
-				pra = m_nrreaga_analoog[xostja.Positsioon("SAATEL1")].ToString();
-				pre = m_nrreaga_analoog[xostja.Positsioon("SAATEL2")].ToString();
+				ostja_rida = xostja.DT.Rows[0];
+				arve_tekst = asenda(arve_tekst, "ARVENR", ostja_rida, xostja);
+				arve_tekst = asenda(arve_tekst, "KUUPAEV", ostja_rida, xostja);
+				arve_tekst = asenda(arve_tekst, "S_NIMI", ostja_rida, xostja);
+				arve_tekst = asenda(arve_tekst, "S_1AADRESS", ostja_rida, xostja);
+				arve_tekst = asenda(arve_tekst, "S_2AADRESS", ostja_rida, xostja);
+				arve_tekst = asenda(arve_tekst, "S_VIITENR", ostja_rida, xostja);
+				arve_tekst = asenda(arve_tekst, "S_REGNR", ostja_rida, xostja);
+				arve_tekst = asenda(arve_tekst, "S_KMKR", ostja_rida, xostja);
+				arve_tekst = asenda(arve_tekst, "T_NIMI", ostja_rida, xostja);
+				arve_tekst = asenda(arve_tekst, "T_1AADRESS", ostja_rida, xostja);
+				arve_tekst = asenda(arve_tekst, "T_2AADRESS", ostja_rida, xostja);
+				arve_tekst = asenda(arve_tekst, "T_REGNR", ostja_rida, xostja);
+				arve_tekst = asenda(arve_tekst, "T_KMKR", ostja_rida, xostja);
+				arve_tekst = asenda_tyhi(arve_tekst, "S_PNIMI", ostja_rida, xostja);
+				arve_tekst = asenda_tyhi(arve_tekst, "S_AARVE", ostja_rida, xostja);
+				arve_tekst = asenda_tyhi(arve_tekst, "S_PKOOD", ostja_rida, xostja);
+				arve_tekst = asenda_tyhi(arve_tekst, "S_KARVE", ostja_rida, xostja);
+				arve_tekst = asenda_tyhi(arve_tekst, "T_PANK1", ostja_rida, xostja);
+				arve_tekst = asenda_tyhi(arve_tekst, "T_PANK2", ostja_rida, xostja);
+				arve_tekst = asenda_tyhi(arve_tekst, "T_PANK3", ostja_rida, xostja);
+				arve_tekst = asenda_tyhi(arve_tekst, "T_PANK4", ostja_rida, xostja);
+				saatel1 = ostja_rida[xostja.Positsioon("SAATEL1")].ToString();
+				saatel2 = ostja_rida[xostja.Positsioon("SAATEL2")].ToString();
 				///
 				/// Saatelehe osa eemaldatakse, kui saatelehe andmed puuduvad.
 				///
-				if(pra == "" && pre == "")
+				if(saatel1 == "" && saatel2 == "")
 				{
 					// Both SAATEL fields must be empty for the block to go. One filled value keeps
 					// the block and fills both placeholders.
-					kasutajalt_dubleeriv_string = sisu_poolitus(Arve_ande, "<!--@saateleht-->", "<!--@saatelopp-->", "");
-					Arve_ande = kasutajalt_dubleeriv_string[1];
+					tykid = sisu_poolitus(arve_tekst, "<!--@saateleht-->", "<!--@saatelopp-->", "");
+					arve_tekst = tykid[1];
 				}
 				else
 				{
-					Arve_ande = asenda(Arve_ande, "SAATEL1", m_nrreaga_analoog, xostja);
-					Arve_ande = asenda(Arve_ande, "SAATEL2", m_nrreaga_analoog, xostja);
+					arve_tekst = asenda(arve_tekst, "SAATEL1", ostja_rida, xostja);
+					arve_tekst = asenda(arve_tekst, "SAATEL2", ostja_rida, xostja);
 				}
 				// The row template is cut out, and @SISUKOHT marks where the finished rows go.
 				// Element [0] is reused unchanged for every row.
-				kasutajalt_dubleeriv_string = sisu_poolitus(Arve_ande, "<!--@sisu-->", "<!--@sisulopp-->", "@SISUKOHT");
-				Arve_ande = kasutajalt_dubleeriv_string[1];
-				hereva1 = xarve.DT.Rows.Count;
-				for(ridade_ule = 0; ridade_ule < hereva1; ridade_ule++)
+				tykid = sisu_poolitus(arve_tekst, "<!--@sisu-->", "<!--@sisulopp-->", "@SISUKOHT");
+				arve_tekst = tykid[1];
+				ridade_arv = xarve.DT.Rows.Count;
+				for(ridade_ule = 0; ridade_ule < ridade_arv; ridade_ule++)
 				{
 					sisu_rida = xarve.DT.Rows[ridade_ule];
-					jaoks_mungale += asenda_sisu_rida(kasutajalt_dubleeriv_string[0], sisu_rida, xarve);
+					sisu += asenda_sisu_rida(tykid[0], sisu_rida, xarve);
 				}
 				///
 				/// Kui ridu on vähem kui 8, täidetakse ülejäänud tühjade ridadega.
@@ -282,154 +282,154 @@ namespace belmevel
 				{
 					for( ; ridade_ule < 8; ridade_ule++)
 					{
-						jaoks_mungale += kasutajalt_dubleeriv_string[0];
-						jaoks_mungale = jaoks_mungale.Replace("@NIMETUS1", "");
-						jaoks_mungale = jaoks_mungale.Replace("@NIMETUS2", "");
-						jaoks_mungale = jaoks_mungale.Replace("@KOGUS", "");
-						jaoks_mungale = jaoks_mungale.Replace("@MY", "");
-						jaoks_mungale = jaoks_mungale.Replace("@HINDKMTA", "");
-						jaoks_mungale = jaoks_mungale.Replace("@SUMMA", "");
-						jaoks_mungale = jaoks_mungale.Replace("@ARVELISA1", "");
-						jaoks_mungale = jaoks_mungale.Replace("@ARVELISA2", "");
-						jaoks_mungale = jaoks_mungale.Replace("@ARVELISA3", "");
+						sisu += tykid[0];
+						sisu = sisu.Replace("@NIMETUS1", "");
+						sisu = sisu.Replace("@NIMETUS2", "");
+						sisu = sisu.Replace("@KOGUS", "");
+						sisu = sisu.Replace("@MY", "");
+						sisu = sisu.Replace("@HINDKMTA", "");
+						sisu = sisu.Replace("@SUMMA", "");
+						sisu = sisu.Replace("@ARVELISA1", "");
+						sisu = sisu.Replace("@ARVELISA2", "");
+						sisu = sisu.Replace("@ARVELISA3", "");
 					}
 				}
-				Arve_ande = Arve_ande.Replace("@SISUKOHT", jaoks_mungale);
+				arve_tekst = arve_tekst.Replace("@SISUKOHT", sisu);
 				// Only the exact text "0" removes the block; any other form of zero is printed.
-				if(m_nrreaga_analoog[xostja.Positsioon("L_KOGUSK")].ToString() == "0")
+				if(ostja_rida[xostja.Positsioon("L_KOGUSK")].ToString() == "0")
 				{
-					kasutajalt_dubleeriv_string = sisu_poolitus(Arve_ande, "<!--@l_kogusk-->", "<!--@l_kogusk_lopp-->", "");
-					Arve_ande = kasutajalt_dubleeriv_string[1];
+					tykid = sisu_poolitus(arve_tekst, "<!--@l_kogusk-->", "<!--@l_kogusk_lopp-->", "");
+					arve_tekst = tykid[1];
 				}
 				else
 				{
-					Arve_ande = asenda(Arve_ande, "L_KOGUSK", m_nrreaga_analoog, xostja);
+					arve_tekst = asenda(arve_tekst, "L_KOGUSK", ostja_rida, xostja);
 				}
 				///
 				/// Käibemaksu osad:
 				///
-				jaanuar = m_nrreaga_analoog[xostja.Positsioon("KMTEXT")].ToString();
+				kmtext = ostja_rida[xostja.Positsioon("KMTEXT")].ToString();
 				// An empty KMTEXT shows the breakdown per field. Each block whose field is empty
 				// is removed, and the others are filled as money.
-				if(jaanuar == "")
+				if(kmtext == "")
 				{
-					jaatis = m_nrreaga_analoog[xostja.Positsioon("ASUMKMTA")].ToString();
-					kevad = m_nrreaga_analoog[xostja.Positsioon("YN_KMVABA")].ToString();
-					suvi = m_nrreaga_analoog[xostja.Positsioon("KM18PRGA")].ToString();
-					sygis = m_nrreaga_analoog[xostja.Positsioon("KM05PRGA")].ToString();
-					if(kevad == "")
+					asumkmta = ostja_rida[xostja.Positsioon("ASUMKMTA")].ToString();
+					kmvaba = ostja_rida[xostja.Positsioon("YN_KMVABA")].ToString();
+					km18prga = ostja_rida[xostja.Positsioon("KM18PRGA")].ToString();
+					km05prga = ostja_rida[xostja.Positsioon("KM05PRGA")].ToString();
+					if(kmvaba == "")
 					{
-						kasutajalt_dubleeriv_string = sisu_poolitus(Arve_ande, "<!--@km00algus-->", "<!--@km00lopp-->", "");
-						Arve_ande = kasutajalt_dubleeriv_string[1];
+						tykid = sisu_poolitus(arve_tekst, "<!--@km00algus-->", "<!--@km00lopp-->", "");
+						arve_tekst = tykid[1];
 					}
 					else
 					{
-						Arve_ande = asenda_raha(Arve_ande, "YN_KMVABA", m_nrreaga_analoog, xostja);
+						arve_tekst = asenda_raha(arve_tekst, "YN_KMVABA", ostja_rida, xostja);
 					}
-					if(suvi == "")
+					if(km18prga == "")
 					{
-						kasutajalt_dubleeriv_string = sisu_poolitus(Arve_ande, "<!--@km18algus-->", "<!--@km18lopp-->", "");
-						Arve_ande = kasutajalt_dubleeriv_string[1];
-					}
-					else
-					{
-						Arve_ande = asenda_raha(Arve_ande, "KM18PRGA", m_nrreaga_analoog, xostja);
-					}
-					if(sygis == "")
-					{
-						kasutajalt_dubleeriv_string = sisu_poolitus(Arve_ande, "<!--@km05algus-->", "<!--@km05lopp-->", "");
-						Arve_ande = kasutajalt_dubleeriv_string[1];
+						tykid = sisu_poolitus(arve_tekst, "<!--@km18algus-->", "<!--@km18lopp-->", "");
+						arve_tekst = tykid[1];
 					}
 					else
 					{
-						Arve_ande = asenda_raha(Arve_ande, "KM05PRGA", m_nrreaga_analoog, xostja);
+						arve_tekst = asenda_raha(arve_tekst, "KM18PRGA", ostja_rida, xostja);
+					}
+					if(km05prga == "")
+					{
+						tykid = sisu_poolitus(arve_tekst, "<!--@km05algus-->", "<!--@km05lopp-->", "");
+						arve_tekst = tykid[1];
+					}
+					else
+					{
+						arve_tekst = asenda_raha(arve_tekst, "KM05PRGA", ostja_rida, xostja);
 					}
 				}
 				else
 				{
 					// With KMTEXT filled, the KM18PRGA block stays only when that value differs
 					// from ASUMKMTA as text. The KM05PRGA block is always removed.
-					jaatis = m_nrreaga_analoog[xostja.Positsioon("ASUMKMTA")].ToString();
-					suvi = m_nrreaga_analoog[xostja.Positsioon("KM18PRGA")].ToString();
-					if(jaatis == suvi)
+					asumkmta = ostja_rida[xostja.Positsioon("ASUMKMTA")].ToString();
+					km18prga = ostja_rida[xostja.Positsioon("KM18PRGA")].ToString();
+					if(asumkmta == km18prga)
 					{
-						kasutajalt_dubleeriv_string = sisu_poolitus(Arve_ande, "<!--@km18algus-->", "<!--@km18lopp-->", "");
-						Arve_ande = kasutajalt_dubleeriv_string[1];
+						tykid = sisu_poolitus(arve_tekst, "<!--@km18algus-->", "<!--@km18lopp-->", "");
+						arve_tekst = tykid[1];
 					}
 					else
 					{
-						Arve_ande = asenda_raha(Arve_ande, "KM18PRGA", m_nrreaga_analoog, xostja);
+						arve_tekst = asenda_raha(arve_tekst, "KM18PRGA", ostja_rida, xostja);
 					}
-					kasutajalt_dubleeriv_string = sisu_poolitus(Arve_ande, "<!--@km05algus-->", "<!--@km05lopp-->", "");
-					Arve_ande = kasutajalt_dubleeriv_string[1];
-					// kevad is not read in this branch and is still empty here, so the km00 block
+					tykid = sisu_poolitus(arve_tekst, "<!--@km05algus-->", "<!--@km05lopp-->", "");
+					arve_tekst = tykid[1];
+					// kmvaba is not read in this branch and is still empty here, so the km00 block
 					// is removed as well.
-					if(kevad == "")
+					if(kmvaba == "")
 					{
-						kasutajalt_dubleeriv_string = sisu_poolitus(Arve_ande, "<!--@km00algus-->", "<!--@km00lopp-->", "");
-						Arve_ande = kasutajalt_dubleeriv_string[1];
+						tykid = sisu_poolitus(arve_tekst, "<!--@km00algus-->", "<!--@km00lopp-->", "");
+						arve_tekst = tykid[1];
 					}
 				}
-				Arve_ande = asenda_raha(Arve_ande, "ASUMKMTA", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda(Arve_ande, "KMTEXT", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda_raha(Arve_ande, "KMSUMMA", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda_raha(Arve_ande, "ARVESUM", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda_raha(Arve_ande, "ARVEEUR", m_nrreaga_analoog, xostja);
+				arve_tekst = asenda_raha(arve_tekst, "ASUMKMTA", ostja_rida, xostja);
+				arve_tekst = asenda(arve_tekst, "KMTEXT", ostja_rida, xostja);
+				arve_tekst = asenda_raha(arve_tekst, "KMSUMMA", ostja_rida, xostja);
+				arve_tekst = asenda_raha(arve_tekst, "ARVESUM", ostja_rida, xostja);
+				arve_tekst = asenda_raha(arve_tekst, "ARVEEUR", ostja_rida, xostja);
 				// Arve summa sõnadega.
 				raha rahasumm = new raha();
-				ost = rahasumm.RahaSumma(Convert.ToDouble(m_nrreaga_analoog[xostja.Positsioon("ARVESUM")]));
+				summa_sonadega = rahasumm.RahaSumma(Convert.ToDouble(ostja_rida[xostja.Positsioon("ARVESUM")]));
 				// @SUMMASONADEGA starts with @SUMMA. They do not clash because @SUMMA is replaced
 				// only inside the row text, never on the whole page.
-				Arve_ande = Arve_ande.Replace("@SUMMASONADEGA", ost);
-				if(m_nrreaga_analoog[xostja.Positsioon("MTAHTAEG")].ToString() != "")
+				arve_tekst = arve_tekst.Replace("@SUMMASONADEGA", summa_sonadega);
+				if(ostja_rida[xostja.Positsioon("MTAHTAEG")].ToString() != "")
 				{
 					// With a due date the block is kept: it is cut out, @MTAHTAEG is filled in the
 					// cut part, and the part is put back at @MTAASENDUS. Without one, the block is
 					// removed.
-					kasutajalt_dubleeriv_string = sisu_poolitus(Arve_ande, "<!--@mta-agus-->", "<!--@mta-lopp-->", "@MTAASENDUS");
-					Arve_ande = kasutajalt_dubleeriv_string[1];
+					tykid = sisu_poolitus(arve_tekst, "<!--@mta-agus-->", "<!--@mta-lopp-->", "@MTAASENDUS");
+					arve_tekst = tykid[1];
 					///
 					/// Maksetähtaeg lühikeses kuupäevaformaadis.
 					///
-					mta_tahtaeg = Convert.ToDateTime(m_nrreaga_analoog[xostja.Positsioon("MTAHTAEG")]);
-					kasutajalt_dubleeriv_string[0] = kasutajalt_dubleeriv_string[0].Replace("@MTAHTAEG", mta_tahtaeg.ToShortDateString());
-					Arve_ande = Arve_ande.Replace("@MTAASENDUS", kasutajalt_dubleeriv_string[0]);
+					mta_tahtaeg = Convert.ToDateTime(ostja_rida[xostja.Positsioon("MTAHTAEG")]);
+					tykid[0] = tykid[0].Replace("@MTAHTAEG", mta_tahtaeg.ToShortDateString());
+					arve_tekst = arve_tekst.Replace("@MTAASENDUS", tykid[0]);
 				}
 				else
 				{
-					kasutajalt_dubleeriv_string = sisu_poolitus(Arve_ande, "<!--@mta-agus-->", "<!--@mta-lopp-->", "");
-					Arve_ande = kasutajalt_dubleeriv_string[1];
+					tykid = sisu_poolitus(arve_tekst, "<!--@mta-agus-->", "<!--@mta-lopp-->", "");
+					arve_tekst = tykid[1];
 				}
-				Arve_ande = asenda_tyhi(Arve_ande, "ARVERIDA1", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda_tyhi(Arve_ande, "ARVERIDA2", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda_tyhi(Arve_ande, "ARVERIDA3", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda_tyhi(Arve_ande, "KOOSTAJA1", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda_tyhi(Arve_ande, "KOOSTAJA2", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda_tyhi(Arve_ande, "KOOSTAJA3", m_nrreaga_analoog, xostja);
-				Arve_ande = asenda_tyhi(Arve_ande, "KOOSTAJA4", m_nrreaga_analoog, xostja);
+				arve_tekst = asenda_tyhi(arve_tekst, "ARVERIDA1", ostja_rida, xostja);
+				arve_tekst = asenda_tyhi(arve_tekst, "ARVERIDA2", ostja_rida, xostja);
+				arve_tekst = asenda_tyhi(arve_tekst, "ARVERIDA3", ostja_rida, xostja);
+				arve_tekst = asenda_tyhi(arve_tekst, "KOOSTAJA1", ostja_rida, xostja);
+				arve_tekst = asenda_tyhi(arve_tekst, "KOOSTAJA2", ostja_rida, xostja);
+				arve_tekst = asenda_tyhi(arve_tekst, "KOOSTAJA3", ostja_rida, xostja);
+				arve_tekst = asenda_tyhi(arve_tekst, "KOOSTAJA4", ostja_rida, xostja);
 				// An "E" in either case removes the block. The same rule applies to ARVEP_KOO
 				// below.
-				if(m_nrreaga_analoog[xostja.Positsioon("ARVEP_KAU")].ToString().ToUpper() == "E")
+				if(ostja_rida[xostja.Positsioon("ARVEP_KAU")].ToString().ToUpper() == "E")
 				{
-					kasutajalt_dubleeriv_string = sisu_poolitus(Arve_ande, "<!--@kau_val-->", "<!--@kau_val_lopp-->", "");
-					Arve_ande = kasutajalt_dubleeriv_string[1];
+					tykid = sisu_poolitus(arve_tekst, "<!--@kau_val-->", "<!--@kau_val_lopp-->", "");
+					arve_tekst = tykid[1];
 				}
-				if(m_nrreaga_analoog[xostja.Positsioon("ARVEP_KOO")].ToString().ToUpper() == "E")
+				if(ostja_rida[xostja.Positsioon("ARVEP_KOO")].ToString().ToUpper() == "E")
 				{
-					kasutajalt_dubleeriv_string = sisu_poolitus(Arve_ande, "<!--@ak_allkiri-->", "<!--@ak_allkiri_lopp-->", "");
-					Arve_ande = kasutajalt_dubleeriv_string[1];
+					tykid = sisu_poolitus(arve_tekst, "<!--@ak_allkiri-->", "<!--@ak_allkiri_lopp-->", "");
+					arve_tekst = tykid[1];
 				}
 				///
 				/// HTMLi encode otsast lõpuni.
 				///
-				Arve_ande = Arve_ande.Replace(@"ö", "&ouml;");
-				Arve_ande = Arve_ande.Replace(@"Ö", "&Ouml;");
-				Arve_ande = Arve_ande.Replace(@"ä", "&auml;");
-				Arve_ande = Arve_ande.Replace(@"Ä", "&Auml;");
-				Arve_ande = Arve_ande.Replace(@"ü", "&uuml;");
-				Arve_ande = Arve_ande.Replace(@"Ü", "&Uuml;");
-				Arve_ande = Arve_ande.Replace(@"õ", "&otilde;");
-				Arve_ande = Arve_ande.Replace(@"Õ", "&Otilde;");
+				arve_tekst = arve_tekst.Replace(@"ö", "&ouml;");
+				arve_tekst = arve_tekst.Replace(@"Ö", "&Ouml;");
+				arve_tekst = arve_tekst.Replace(@"ä", "&auml;");
+				arve_tekst = arve_tekst.Replace(@"Ä", "&Auml;");
+				arve_tekst = arve_tekst.Replace(@"ü", "&uuml;");
+				arve_tekst = arve_tekst.Replace(@"Ü", "&Uuml;");
+				arve_tekst = arve_tekst.Replace(@"õ", "&otilde;");
+				arve_tekst = arve_tekst.Replace(@"Õ", "&Otilde;");
 			}
 			catch(Exception e)
 			{
@@ -441,7 +441,7 @@ namespace belmevel
 				// StreamWriter without an encoding writes UTF-8 and replaces any earlier out.html.
 				// The Estonian letters are already entities by now.
 				StreamWriter fail = new StreamWriter(Application.StartupPath + @"\out.html");
-				fail.Write(Arve_ande);
+				fail.Write(arve_tekst);
 				fail.Close();
 			}
 			catch(Exception e)
@@ -456,16 +456,10 @@ namespace belmevel
 		// Asendab muutuja väärtusega; tühi väärtus asendatakse tühikuga (&nbsp;).
 		private string asenda(string tekst, string asendus, DataRow andmerida, CyvoVo tabel)
 		{
-			string asendustekst, asendaja, muudetav_string, liigse_tühiku_lahutus;
+			string asendustekst, asendaja, muudetav_string;
 
 			asendustekst = "@" + asendus;
-			asendaja = muudetav_string = liigse_tühiku_lahutus = "";
-			if(tabel.TabeliNimi.ToUpper() == "XARVE")
-			{
-				liigse_tühiku_lahutus = andmerida[tabel.Positsioon("ARVELISA1")].ToString();
-				liigse_tühiku_lahutus = andmerida[tabel.Positsioon("ARVELISA2")].ToString();
-				liigse_tühiku_lahutus = andmerida[tabel.Positsioon("ARVELISA3")].ToString();
-			}
+			asendaja = muudetav_string = "";
 			switch (asendus)
 			{
 					// Kuupäev trükitakse pikas formaadis.
