@@ -74,7 +74,7 @@ namespace belmevel
             this.mitmesTextBox.Name = "mitmesTextBox";
             this.mitmesTextBox.Size = new System.Drawing.Size(61, 20);
             this.mitmesTextBox.TabIndex = 3;
-            this.mitmesTextBox.TextChanged += new System.EventHandler(this.mitmesTextBox_Enter);
+            this.mitmesTextBox.TextChanged += new System.EventHandler(this.mitmesTextBox_TextChanged);
             // 
             // järgmineButton
             // 

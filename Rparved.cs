@@ -4,8 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.IO;
 
-using belmevel;
-
 namespace belmevel
 {
     /// <summary>
@@ -48,11 +46,11 @@ namespace belmevel
             isik = new CyvoVo(DorvalixConf.ABAsukoht, "ISIK");
             konto = new CyvoVo(DorvalixConf.ABAsukoht, "KONTO");
 
-            DataRow edel;
+            DataRow esimeneRida;
             String doknr;
             // An empty result set fails here, because row 0 must exist.
-            edel = kanded.DT.Rows[0];
-            doknr = edel[kanded.Positsioon("doknr")].ToString();
+            esimeneRida = kanded.DT.Rows[0];
+            doknr = esimeneRida[kanded.Positsioon("doknr")].ToString();
             foreach (DataRow rida in kanded.DT.Rows)
             {
                 if (rida[kanded.Positsioon("DOKNR")].ToString()!=doknr)
@@ -73,10 +71,10 @@ namespace belmevel
         }
 
         /// <summary>
-        /// Wired to TextChanged, so this runs on every edit. Empty or non-numeric text shows the
-        /// error and keeps the previous position.
+        /// Runs on every edit. Empty or non-numeric text shows the error and keeps the previous
+        /// position.
         /// </summary>
-        private void mitmesTextBox_Enter(object sender, EventArgs e)
+        private void mitmesTextBox_TextChanged(object sender, EventArgs e)
         {
             try
             {
@@ -317,10 +315,6 @@ namespace belmevel
                         strkogus = strkogus + "<br>";
                     }
                     sisu = sisu.Replace("@REASUMMA", strkogus);
-                    kirjeldus = "";
-                    kirjeldus2 = "";
-                    DR_kanderida1 = null;
-                    DR_kontorida = null;
             }
             // Pads the table to 9 rows with &nbsp; cells so the layout keeps a fixed height. With
             // 9 or more items nothing is added.
@@ -352,7 +346,7 @@ namespace belmevel
             summasonadega.raha suma = new summasonadega.raha();
             // sumgrid holds the gross total at this point, so the amount in words is the gross
             // sum.
-            arv = arv.Replace("@SUMMASONADEGA", suma.RahaSumma(Convert.ToDouble(sumgrid)).ToString().ToUpper());
+            arv = arv.Replace("@SUMMASONADEGA", suma.RahaSumma(sumgrid).ToUpper());
             // kirjuta tulemus faili
             StreamWriter SW = new StreamWriter("out_old.html");
             SW.Write(arv);
@@ -446,7 +440,7 @@ namespace belmevel
             tykid[0] = tykid[0].Substring(0, finish - start - algus.Length);
             tykid[1] = sisend.Substring(0, start);
             tykid[1] += asendus + sisend.Substring(finish + lõpp.Length);
-            return (tykid);
+            return tykid;
         }
     }
 }
