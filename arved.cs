@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using belmevel;
 
 namespace belmevel
 {
@@ -70,7 +69,6 @@ namespace belmevel
 			if(dr == DialogResult.OK)
 			{
 				MessageBox.Show("OK");
-				DataTable  isikud = arvesisetsus.IsikTabel.DT;
 			}
 			else
 			{
@@ -92,7 +90,6 @@ namespace belmevel
 			{
 				arvep.DA.Fill(arvep.DS);
 			}
-			object valik = arvedListBox.SelectedValue;
 		}
 
 		/// <summary>
@@ -103,36 +100,36 @@ namespace belmevel
 			// This relies on the list showing DT rows in table order. A SelectedIndex of -1, when
 			// nothing is selected, shows nothing.
 			if (arvedListBox.SelectedIndex < 0) { return; }
-			DataRow arvepID = arvep.DT.Rows[arvedListBox.SelectedIndex];
+			DataRow rida = arvep.DT.Rows[arvedListBox.SelectedIndex];
 			// Column 3 of the invoice row holds the recipient code used in the ISIK lookup.
 			string isiku_kood = "KOOD=";
-			isiku_kood += arvepID[3].ToString();
-			idTextBox.Text = arvepID[0].ToString();
-			kuupäevTextBox.Text = arvepID[2].ToString();
-			// This is overwritten below. If the lookup throws, arvepID is still the invoice row,
+			isiku_kood += rida[3].ToString();
+			idTextBox.Text = rida[0].ToString();
+			kuupäevTextBox.Text = rida[2].ToString();
+			// This is overwritten below. If the lookup throws, rida is still the invoice row,
 			// so its column 1 is shown instead.
-			arveSaajaTextBox.Text = arvepID[0].ToString();
+			arveSaajaTextBox.Text = rida[0].ToString();
 			try
 			{
 				CyvoVo andmed = new CyvoVo(dbPath, "ISIK", isiku_kood);
-				arvepID = andmed.DT.Rows[0];
+				rida = andmed.DT.Rows[0];
 				andmed = null;
 			}
 			catch(Exception a)
 			{
 				MessageBox.Show(a.Message, this.Text);
 			}
-			arveSaajaTextBox.Text = arvepID[1].ToString();
+			arveSaajaTextBox.Text = rida[1].ToString();
 		}
 
 		private void prindiButton_Click(object sender, System.EventArgs e)
 		{
 			if (arvedListBox.SelectedIndex < 0) { return; }
 			string SQL_Tekst="SELECT * FROM ARVES WHERE ARVENR='";
-			DataRow arvenr_analoog = arvep.DT.Rows[arvedListBox.SelectedIndex];
+			DataRow arveRida = arvep.DT.Rows[arvedListBox.SelectedIndex];
 			// Doubling single quotes keeps the value inside the quoted literal, so A'B becomes
 			// 'A''B'.
-			SQL_Tekst += arvenr_analoog[1].ToString().Replace("'", "''") + "'";
+			SQL_Tekst += arveRida[1].ToString().Replace("'", "''") + "'";
 			MessageBox.Show("Siin pole midagi näha, liigu edasi!", this.Text);
 		}
 
@@ -140,8 +137,8 @@ namespace belmevel
 		{
 			if (arvedListBox.SelectedIndex < 0) { return; }
 			ArveteSisestus arvesisestus = new ArveteSisestus();
-			DataRow arvepID = arvep.DT.Rows[arvedListBox.SelectedIndex];
-			arvesisestus.ArvepID = arvepID[1].ToString();
+			DataRow arveRida = arvep.DT.Rows[arvedListBox.SelectedIndex];
+			arvesisestus.ArvepID = arveRida[1].ToString();
 			MessageBox.Show(arvesisestus.ArvepID);
 			// Set before ShowDialog so the dialog opens with the invoice number filled in and
 			// locked.
