@@ -127,14 +127,14 @@ namespace belmevel
                 //lae sisu
                 try
                 {
-                    string sqlUpdateString = "ARVENR='";
+                    string sqlWhereString = "ARVENR='";
                     // Doubling quotes keeps the id inside the literal. For example, A'1 gives
                     // ARVENR='A''1'.
-                    sqlUpdateString += arvepID.Replace("'", "''");
-                    sqlUpdateString += "'";
+                    sqlWhereString += arvepID.Replace("'", "''");
+                    sqlWhereString += "'";
 
                     //Lae arvesisu
-                    arves = new CyvoVo(DorvalixConf.ABAsukoht, "ARVES", sqlUpdateString);
+                    arves = new CyvoVo(DorvalixConf.ABAsukoht, "ARVES", sqlWhereString);
                 }
                 catch (Exception ex)
                 {
@@ -152,10 +152,8 @@ namespace belmevel
         {
             OleDbCommandBuilder OCB = new OleDbCommandBuilder(arves.DA);
 
-            OleDbCommand Upd = new OleDbCommand();
-
-            Upd = OCB.GetInsertCommand();
-            MessageBox.Show(Upd.CommandText);
+            OleDbCommand insertCmd = OCB.GetInsertCommand();
+            MessageBox.Show(insertCmd.CommandText);
 
             // Only edit mode writes back. The flag is cleared first, so a second click on the same
             // form does not update again.

@@ -41,8 +41,6 @@ namespace System.Data.OleDb
     {
         private readonly OleDbParameterCollection parameters = new OleDbParameterCollection();
 
-        public OleDbCommand() { }
-
         public OleDbCommand(string commandText, OleDbConnection connection)
         {
             CommandText = commandText;
