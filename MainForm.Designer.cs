@@ -12,7 +12,7 @@ namespace belmevel
         public System.Windows.Forms.ToolStripProgressBar toolStripProgBar;
         public System.Windows.Forms.ToolStripStatusLabel toolStripLabel;
         private System.Windows.Forms.ToolStripMenuItem debugTSMI;
-        private System.Windows.Forms.ToolStripMenuItem debugToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem isikToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem arvedRPToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem kontoToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem kanneToolStripMenuItem;
@@ -34,7 +34,7 @@ namespace belmevel
             this.lõppTSMI = new System.Windows.Forms.ToolStripMenuItem();
             this.väljuTSMI = new System.Windows.Forms.ToolStripMenuItem();
             this.debugTSMI = new System.Windows.Forms.ToolStripMenuItem();
-            this.debugToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.isikToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.kontoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.kanneToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pARAMVToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -112,7 +112,7 @@ namespace belmevel
             // debugTSMI
             // 
             this.debugTSMI.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.debugToolStripMenuItem1,
+            this.isikToolStripMenuItem,
             this.kontoToolStripMenuItem,
             this.kanneToolStripMenuItem,
             this.pARAMVToolStripMenuItem,
@@ -123,12 +123,12 @@ namespace belmevel
             this.debugTSMI.Size = new System.Drawing.Size(50, 20);
             this.debugTSMI.Text = "Debug";
             // 
-            // debugToolStripMenuItem1
+            // isikToolStripMenuItem
             // 
-            this.debugToolStripMenuItem1.Name = "debugToolStripMenuItem1";
-            this.debugToolStripMenuItem1.Size = new System.Drawing.Size(152, 22);
-            this.debugToolStripMenuItem1.Text = "ISIK";
-            this.debugToolStripMenuItem1.Click += new System.EventHandler(this.debugToolStripMenuItem1_Click);
+            this.isikToolStripMenuItem.Name = "isikToolStripMenuItem";
+            this.isikToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.isikToolStripMenuItem.Text = "ISIK";
+            this.isikToolStripMenuItem.Click += new System.EventHandler(this.isikToolStripMenuItem_Click);
             // 
             // kontoToolStripMenuItem
             // 

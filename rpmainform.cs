@@ -153,7 +153,7 @@ namespace belmevel
             arvedForm.Show();
         }
 
-        private void debugToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void isikToolStripMenuItem_Click(object sender, EventArgs e)
         {
             debugForm Debug = new debugForm();
             Debug.TabName = "ISIK";
