@@ -174,7 +174,7 @@ namespace belmevel
             List<object> reaOsad = new List<object>();
             List<Type> reaTüübid = new List<Type>();
 
-            DataRow dr = _ds.Tables[0].Rows[0];
+            DataRow dr;
             foreach (DataColumn o in _ds.Tables[0].Columns) 
             {
                 reaTüübid.Add(o.DataType);
@@ -287,8 +287,6 @@ namespace belmevel
                                 {
                                     reaOsad.Add(o);
                                 }
-
-                                j = 0;
 
                                 j = 0;
 
@@ -423,7 +421,6 @@ namespace belmevel
             skeemiOsa tOsa;
             tOsa = new skeemiOsa();
             skeem = new List<skeemiOsa>();
-            DataRow myRow = DT.Rows[0];
             int j = 0;
             foreach (object o in _dt.Rows[0].ItemArray)
             {
