@@ -13,7 +13,7 @@ namespace belmevel
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // The application starts with MainForm, not with this invoice form.
+            // The application starts with MainForm, which opens the invoice form Xarved.
             Application.Run(new MainForm());
         }
     }
