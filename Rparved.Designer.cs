@@ -35,14 +35,14 @@ namespace belmevel
             this.viimaneButton = new System.Windows.Forms.Button();
             this.kokkuLabel = new System.Windows.Forms.Label();
             this.arveNrTB = new System.Windows.Forms.TextBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.arveNrLabel = new System.Windows.Forms.Label();
             this.kuupLabel = new System.Windows.Forms.Label();
             this.kuupPicker = new System.Windows.Forms.DateTimePicker();
             this.isikLabel = new System.Windows.Forms.Label();
             this.isikTB = new System.Windows.Forms.TextBox();
             this.arveEelvaade = new System.Windows.Forms.WebBrowser();
-            this.button1 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.näitaButton = new System.Windows.Forms.Button();
+            this.prindiButton = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // esimeneButton
@@ -116,14 +116,14 @@ namespace belmevel
             this.arveNrTB.Size = new System.Drawing.Size(206, 20);
             this.arveNrTB.TabIndex = 7;
             // 
-            // label1
+            // arveNrLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(12, 12);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(67, 13);
-            this.label1.TabIndex = 8;
-            this.label1.Text = "Arve number";
+            this.arveNrLabel.AutoSize = true;
+            this.arveNrLabel.Location = new System.Drawing.Point(12, 12);
+            this.arveNrLabel.Name = "arveNrLabel";
+            this.arveNrLabel.Size = new System.Drawing.Size(67, 13);
+            this.arveNrLabel.TabIndex = 8;
+            this.arveNrLabel.Text = "Arve number";
             // 
             // kuupLabel
             // 
@@ -171,41 +171,41 @@ namespace belmevel
             this.arveEelvaade.Size = new System.Drawing.Size(861, 495);
             this.arveEelvaade.TabIndex = 13;
             // 
-            // button1
+            // näitaButton
             // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.button1.Location = new System.Drawing.Point(533, 536);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 14;
-            this.button1.Text = "Näita arvet";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.näitaButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.näitaButton.Location = new System.Drawing.Point(533, 536);
+            this.näitaButton.Name = "näitaButton";
+            this.näitaButton.Size = new System.Drawing.Size(75, 23);
+            this.näitaButton.TabIndex = 14;
+            this.näitaButton.Text = "Näita arvet";
+            this.näitaButton.UseVisualStyleBackColor = true;
+            this.näitaButton.Click += new System.EventHandler(this.näitaButton_Click);
             // 
-            // button2
+            // prindiButton
             // 
-            this.button2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.button2.Location = new System.Drawing.Point(614, 537);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(75, 23);
-            this.button2.TabIndex = 15;
-            this.button2.Text = "Prindi";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.prindiButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.prindiButton.Location = new System.Drawing.Point(614, 537);
+            this.prindiButton.Name = "prindiButton";
+            this.prindiButton.Size = new System.Drawing.Size(75, 23);
+            this.prindiButton.TabIndex = 15;
+            this.prindiButton.Text = "Prindi";
+            this.prindiButton.UseVisualStyleBackColor = true;
+            this.prindiButton.Click += new System.EventHandler(this.prindiButton_Click);
             // 
             // Rparved
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(888, 572);
-            this.Controls.Add(this.button2);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.prindiButton);
+            this.Controls.Add(this.näitaButton);
             this.Controls.Add(this.arveEelvaade);
             this.Controls.Add(this.isikTB);
             this.Controls.Add(this.isikLabel);
             this.Controls.Add(this.kuupPicker);
             this.Controls.Add(this.kuupLabel);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.arveNrLabel);
             this.Controls.Add(this.arveNrTB);
             this.Controls.Add(this.kokkuLabel);
             this.Controls.Add(this.järgmineButton);
@@ -230,14 +230,14 @@ namespace belmevel
         private System.Windows.Forms.Button viimaneButton;
         private System.Windows.Forms.Label kokkuLabel;
         private System.Windows.Forms.TextBox arveNrTB;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label arveNrLabel;
         private System.Windows.Forms.Label kuupLabel;
         private System.Windows.Forms.DateTimePicker kuupPicker;
         private System.Windows.Forms.Label isikLabel;
         private System.Windows.Forms.TextBox isikTB;
         private System.Windows.Forms.WebBrowser arveEelvaade;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button näitaButton;
+        private System.Windows.Forms.Button prindiButton;
 
     }
 }

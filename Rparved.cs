@@ -40,7 +40,7 @@ namespace belmevel
 
         private void Rparved_Load(object sender, EventArgs e)
         {
-            button2.Enabled = false;
+            prindiButton.Enabled = false;
             kanded = new CyvoVo(DorvalixConf.ABAsukoht, "KANNE", "DOKLIIK='ARVE' AND AASTA > 2005");
 
             isik = new CyvoVo(DorvalixConf.ABAsukoht, "ISIK");
@@ -108,14 +108,14 @@ namespace belmevel
             uuenda(pos);
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void näitaButton_Click(object sender, EventArgs e)
         {
             LooArve(arveNrTB.Text);
             // Printing is enabled only after a preview has produced a document.
-            if (arveEelvaade.DocumentText != "" && !button2.Enabled) { button2.Enabled = true; }
+            if (arveEelvaade.DocumentText != "" && !prindiButton.Enabled) { prindiButton.Enabled = true; }
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void prindiButton_Click(object sender, EventArgs e)
         {
             // Rebuilds the page first so the printout matches the current invoice.
             LooArve(arveNrTB.Text);

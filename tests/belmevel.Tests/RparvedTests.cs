@@ -60,7 +60,7 @@ namespace belmevel.Tests
         public void ShowInvoiceWritesThePageFromTheLedger()
         {
             string folder = Gui.Data();
-            Gui.Run(() => Gui.Click(Open(), "button1"));
+            Gui.Run(() => Gui.Click(Open(), "näitaButton"));
             string page = File.ReadAllText(Path.Combine(folder, "out_old.html"));
             Assert.Contains("<tr><td>" + "Laud".PadRight(25) + "<br>" + "tammepuust".PadRight(25) + "</td><td>tk  <br></td><td class=\"arv\">2<br></td>"
                 + "<td class=\"arv\">150.00<br></td><td class=\"arv\">300.00<br></td></tr>", page);
@@ -116,10 +116,10 @@ namespace belmevel.Tests
             Gui.Run(() =>
             {
                 Rparved rparved = Open();
-                Gui.Click(rparved, "button1");
+                Gui.Click(rparved, "näitaButton");
                 pages[0] = File.ReadAllText(Path.Combine(folder, "out_old.html"));
                 Gui.Click(rparved, "järgmineButton");
-                Gui.Click(rparved, "button1");
+                Gui.Click(rparved, "näitaButton");
                 pages[1] = File.ReadAllText(Path.Combine(folder, "out_old.html"));
             });
             Assert.Contains("<td>tk  <br></td>", pages[0]);
@@ -139,8 +139,8 @@ namespace belmevel.Tests
             {
                 Rparved rparved = Open();
                 Gui.Click(rparved, "järgmineButton");
-                Gui.Find<Button>(rparved, "button2").Enabled = true;
-                Gui.Click(rparved, "button2");
+                Gui.Find<Button>(rparved, "prindiButton").Enabled = true;
+                Gui.Click(rparved, "prindiButton");
             }));
             Assert.True(error == null || error.StackTrace.Contains("ShowPrintDialog"), "" + error);
             Assert.Contains("<b>118.00</b>", File.ReadAllText(Path.Combine(folder, "out_old.html")));
